@@ -1,0 +1,5 @@
+namespace Integrate.Leave.WebApi.DTO.Leave.Results
+{
+  public class AccountLatestBalanceResult : BalanceResult
+  { }
+}

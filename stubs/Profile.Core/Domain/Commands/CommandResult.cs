@@ -1,0 +1,9 @@
+// Replacement of the outside library Profile.Core: what a command's answer is read into.
+namespace Profile.Core.Domain.Commands
+{
+  public class CommandResult : ICommandResult
+  {
+    public bool Success { get; set; }
+    public string Message { get; set; }
+  }
+}
