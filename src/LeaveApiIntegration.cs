@@ -10,6 +10,7 @@ using Profile.Core.Domain.Commands;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace Integrate.Leave.WebApi.Integration
@@ -44,10 +45,7 @@ namespace Integrate.Leave.WebApi.Integration
 
     public async Task<AccountFutureBalanceResult> Leave_GetFutureBalance(Guid accountId, int leaveTypeId, DateTime futureDate)
     {
-      // futureDate is formatted with the current culture's default DateTime text, so the path
-      // segment changes with thread culture and holds characters such as '/' and ':' that can
-      // split or alter the route.
-      var uri = CreateRequestUri($"Leave/v2/GetFutureBalance/{accountId}/{leaveTypeId}/{futureDate}");
+      var uri = CreateRequestUri($"Leave/v2/GetFutureBalance/{accountId}/{leaveTypeId}/{futureDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)}");
       return await GetAsync<AccountFutureBalanceResult>(uri);
     }
 

@@ -1,9 +1,7 @@
 namespace Integrate.Leave.WebApi.DTO.LeaveType.Results
 {
-  public class LeaveTypeResult
+  public class LeaveTypeResult : LeaveTypeListResult
   {
-    public int Id { get; set; }
     public int EmployerId { get; set; }
-    public string Name { get; set; }
   }
 }

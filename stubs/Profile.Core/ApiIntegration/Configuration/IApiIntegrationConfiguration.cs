@@ -1,4 +1,4 @@
-// Replacement of the outside library Profile.Core: the caller implements it.
+// Replacement of the outside library Profile.Core.
 namespace Profile.Core.ApiIntegration.Configuration
 {
   public interface IApiIntegrationConfiguration

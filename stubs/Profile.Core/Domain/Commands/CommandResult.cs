@@ -1,4 +1,4 @@
-// Replacement of the outside library Profile.Core: what a command's answer is read into.
+// Replacement of the outside library Profile.Core.
 namespace Profile.Core.Domain.Commands
 {
   public class CommandResult : ICommandResult
