@@ -23,10 +23,6 @@ namespace Integrate.Leave.WebApi.Integration
     public LeaveApiIntegration(IApiIntegrationConfiguration configuration, IHttpContextAccessor httpContextAccessor) : base("LeaveApi", configuration, httpContextAccessor)
     { }
 
-
-
-
-
     /// <summary>
     /// Calls a path-routed endpoint and returns its body as a DataTable. Each argument is placed
     /// into the URL unescaped, so fields and filters must not contain '/', '?' or '#'; an empty
