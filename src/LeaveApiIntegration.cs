@@ -82,7 +82,7 @@ namespace Integrate.Leave.WebApi.Integration
     /// </summary>
     public async Task<ICommandResult> LeaveType_Update(UpdateLeaveTypeRequest dto)
     {
-      var uri = CreateRequestUri($"LeaveType/v2/Update");
+      var uri = CreateRequestUri("LeaveType/v2/Update");
       return await PostAsync(uri, dto);
     }
 
